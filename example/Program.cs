@@ -1,4 +1,4 @@
-// The start: plays the engine's part for Controller in the scene that Controller's scene would hold.
+// The start: plays the engine's part, with what Controller's scene would hold.
 using System;
 using UnityEngine;
 
