@@ -89,7 +89,7 @@ public class Controller : MonoBehaviour
         // Only the height changes, taken from "aspectheight".
         mainJoint.transform.localScale = new Vector3(mainJoint.transform.localScale.x, heightAspect, mainJoint.transform.localScale.z);
 
-        StartCoroutine(GetText());
+        StartCoroutine(LoadPhotos());
     }
     // Update is called once per frame
 
@@ -119,7 +119,7 @@ public class Controller : MonoBehaviour
         }
     }
 
-    IEnumerator GetText()
+    IEnumerator LoadPhotos()
     {
         for (int n = 0; n < photos.Length; n++)
         {
